@@ -13,5 +13,5 @@ public class AnonymousGeoEvent : IGeoEvent
     public Double            Longitude  { get; set; }
     public GeoEventType      Type       { get; set; }
     public Byte              FixPk      { get; set; }
-    public GeoEventAttributes Attributes { get; set; }
+    public GeoEventAttributes? Attributes { get; set; }
 }
