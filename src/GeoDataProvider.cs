@@ -33,6 +33,8 @@ public abstract class GeoDataProvider<TParams> : IGeoDataProvider
     /// time.
     /// </summary>
     private Task<Boolean>? _loginTaskAction;
+
+    private readonly Object _loginLock = new();
     #endregion Fields
 
 
@@ -83,17 +85,32 @@ public abstract class GeoDataProvider<TParams> : IGeoDataProvider
     {
         await GetAuthenticationPolicy()
              .ExecuteAsync(async () => {
-                  // Reuses a task that is already pending or has completed, and only starts a new
-                  // login when no task is cached.
-                  _loginTaskAction ??= _isAuthenticated is false ? LoginAsync() : Task.FromResult(true);
+                  Task<Boolean> loginTask;
 
-                  _isAuthenticated = await _loginTaskAction;
+                  lock (_loginLock)
+                  {
+                      // Reuses a task that is already pending or has completed, and only starts a new
+                      // login when no task is cached.
+                      loginTask = _loginTaskAction ??= _isAuthenticated is false ? LoginAsync() : Task.FromResult(true);
+                  }
+
+                  try
+                  {
+                      _isAuthenticated = await loginTask;
+                  }
+                  catch
+                  {
+                      // Drops a login that threw as well, so that a later call can log in again.
+                      _ = Interlocked.CompareExchange(ref _loginTaskAction, null, loginTask);
+                      throw;
+                  }
 
                   if (_isAuthenticated is false)
                   {
                       // Drops the failed task so that the next retry calls LoginAsync again rather
-                      // than awaiting the same false result.
-                      _loginTaskAction = null;
+                      // than awaiting the same false result, unless another caller has already
+                      // replaced it.
+                      _ = Interlocked.CompareExchange(ref _loginTaskAction, null, loginTask);
                   }
 
                   return _isAuthenticated;

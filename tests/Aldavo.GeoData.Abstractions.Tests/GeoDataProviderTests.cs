@@ -65,6 +65,18 @@ public class GeoDataProviderTests
         Assert.False(await provider.IsAuthenticatedAsync());
         Assert.Equal(6, provider.Steps.Count);
     }
+    [Fact]
+    public async Task GetDevicesAsync_LogsInAgainAfterALoginThatThrew()
+    {
+        Queue<Func<Task<Boolean>>> logins   = new(new Func<Task<Boolean>>[] { () => throw new IOException("Network down."), () => Task.FromResult(true) });
+        TestGeoDataProvider        provider = new(GeoDataProviderNames.Tellus) { Login = async () => await logins.Dequeue()() };
+
+        await Assert.ThrowsAsync<IOException>(() => provider.GetDevicesAsync());
+        Assert.Single(await provider.GetDevicesAsync());
+
+        Assert.True(await provider.IsAuthenticatedAsync());
+        Assert.Equal(new[] { "login", "login" }, provider.Steps);
+    }
     #endregion J2 login and devices
 
 
