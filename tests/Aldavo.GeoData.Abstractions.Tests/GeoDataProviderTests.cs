@@ -65,6 +65,7 @@ public class GeoDataProviderTests
         Assert.False(await provider.IsAuthenticatedAsync());
         Assert.Equal(6, provider.Steps.Count);
     }
+
     [Fact]
     public async Task GetDevicesAsync_LogsInAgainAfterALoginThatThrew()
     {
