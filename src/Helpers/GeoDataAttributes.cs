@@ -62,22 +62,20 @@ public static class GeoDataAttributes
 
         // Splits on ", " and then '='. A value that itself contains ", " or '=' is cut at that
         // point.
-        foreach (String[] splittedComparisons in serialized
+        foreach (String[] keyAndValue in serialized
                                                        .Split(Separator, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
                                                        .Select(s => s.Split(EqualityChar)))
         {
-            // Declare as attribute number.
-            Boolean condition1 = Int32.TryParse(splittedComparisons.ElementAt(0), out Int32 attributeNumber);
+            Boolean isNumericKey = Int32.TryParse(keyAndValue.ElementAt(0), out Int32 attributeNumber);
             
-            // Declare as attribute value.
-            String? condition2 = splittedComparisons.ElementAtOrDefault(1);
+            String? attributeValue = keyAndValue.ElementAtOrDefault(1);
 
             // Skips keys that are not numeric or not defined in the enum, along with empty values,
             // so unknown entries are dropped silently.
-            if (condition1 && Enum.IsDefined(typeof(GeoPointAttributeName), attributeNumber) && String.IsNullOrEmpty(condition2) is false)
+            if (isNumericKey && Enum.IsDefined(typeof(GeoPointAttributeName), attributeNumber) && String.IsNullOrEmpty(attributeValue) is false)
             {
                 // A repeated key throws.
-                result.Add((GeoPointAttributeName)attributeNumber, condition2);
+                result.Add((GeoPointAttributeName)attributeNumber, attributeValue);
             }
         }
         
