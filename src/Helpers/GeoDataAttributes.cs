@@ -1,7 +1,6 @@
 using Aldavo.GeoData.Abstractions.Attributes;
 using Aldavo.GeoData.Abstractions.Enums;
 using System.ComponentModel;
-using System.Linq.Expressions;
 using System.Reflection;
 
 namespace Aldavo.GeoData.Abstractions.Helpers;
