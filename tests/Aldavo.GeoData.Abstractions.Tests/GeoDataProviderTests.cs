@@ -11,7 +11,7 @@ public class GeoDataProviderTests
     private static GeoDataProviderRequest Request(String? followCode, Boolean syncPositions = true) =>
         new(new AnonymousGeoDevice { FollowCode = followCode! }, new DateTime(2026, 12, 13)) { SyncPositions = syncPositions, SyncEvents = true };
 
-    #region J2 login and devices
+    #region Login and devices
     [Fact]
     public async Task GetDevicesAsync_LogsInThenReturnsTheProvidersDevices()
     {
@@ -78,10 +78,10 @@ public class GeoDataProviderTests
         Assert.True(await provider.IsAuthenticatedAsync());
         Assert.Equal(new[] { "login", "login" }, provider.Steps);
     }
-    #endregion J2 login and devices
+    #endregion Login and devices
 
 
-    #region J3 geo data of one device
+    #region Geo data of one device
     [Fact]
     public async Task GetGeoDataAsync_FillsPositionsThenEventsWithTheResponseBefore()
     {
@@ -126,5 +126,5 @@ public class GeoDataProviderTests
         Assert.Equal(new[] { "login", "positions", "positions", "events" }, provider.Steps);
         Assert.Single(response.Events);
     }
-    #endregion J3 geo data of one device
+    #endregion Geo data of one device
 }
